@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class noads_pay : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        int xx = PlayerPrefs.GetInt("pay_noad");
+        if (xx == 1)
+        {
+            gameObject.active = false;
+        }
+        print("==haspaynoad==" + xx);
+
+        PayManager._instance.noad_bind_object.Add(this.gameObject, 1);
+
+    }
+
+    public void Pay()
+    {
+        PayManager._instance.pay(0, 2.990f, "Remove advertising", () =>
+        {
+            PlayerPrefs.SetInt("pay_noad", 1);
+            PayManager._instance.noadSuccess();
+        });
+
+    }
+}
