@@ -31,11 +31,16 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
         // Copies the object with its children and their components; listeners added with AddListener are not copied.
-        public static T Instantiate<T>(T original) where T : Object => (T)(Object)Copy((GameObject)(Object)original);
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            var copy = Copy((GameObject)(Object)original);
+            copy.name += "(Clone)";
+            return (T)(Object)copy;
+        }
 
         static GameObject Copy(GameObject original)
         {
-            var copy = new GameObject(original.name + "(Clone)");
+            var copy = new GameObject(original.name);
             copy.transform.localScale = original.transform.localScale;
             foreach (var component in original.components.Where(c => !(c is Transform)))
             {
