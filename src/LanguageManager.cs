@@ -238,6 +238,8 @@ public class LanguageManager : MonoBehaviour
                 }
             }
         }
+        spriteArr = new Sprite[ht.Count];
+        ht.Values.CopyTo(spriteArr, 0);
     }
 
     // Update is called once per frame
@@ -393,6 +395,7 @@ public class LanguageManager : MonoBehaviour
                             ss.disabledSprite = (Sprite)ht[theNAme];
                         }
                     }
+                    ts[i].GetComponent<Button>().spriteState = ss;
                 }
             }
         }
