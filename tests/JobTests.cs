@@ -104,6 +104,7 @@ public class JobTests : IDisposable
     [Fact]
     public void J3_TheChinesePanelShowsOnAChineseDeviceWithItsLoadingTheFirstTimeOnly()
     {
+        // hasshow is static: it starts false at each new start of the game, not of a scene.
         typeof(guoneishow).GetField("hasshow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         StartGame();
         Assert.False(Shown("ChinaPanel"));
