@@ -69,11 +69,7 @@ namespace UnityEngine
         // An empty scene, as at a new start of the game: every object is gone, with what was waiting.
         public static void Reset()
         {
-            foreach (var g in objects)
-            {
-                g.destroyed = true;
-                g.components.ForEach(c => c.destroyed = true);
-            }
+            objects.ForEach(MarkDestroyed);
             objects.Clear();
             invokes.Clear();
             messages.Clear();
@@ -110,11 +106,16 @@ namespace UnityEngine
             }
             foreach (var part in Walk(g, true).ToList())
             {
-                part.destroyed = true;
-                part.components.ForEach(c => c.destroyed = true);
+                MarkDestroyed(part);
                 objects.Remove(part);
             }
             g.transform.parent = null;
+        }
+
+        static void MarkDestroyed(GameObject g)
+        {
+            g.destroyed = true;
+            g.components.ForEach(c => c.destroyed = true);
         }
 
         static void Wake(MonoBehaviour script)
