@@ -37,7 +37,7 @@ public class LanguageConfig
         { "1.0" ,"灵敏", "Sensibility"},
         { "1.0" ,"击败", "KILLED"},
         { "1.0" ,"升级", "LEVEL UP"},
-        { "1.0" ,"BG", "加载"},
+        { "1.0" ,"加载", "BG"},
         { "1.0" ,"黄金枪手", "Golden Revolver"},
         { "1.0" ,"迷你左轮手枪", "Mini Revolver"},
         { "1.0" ,"奶牛迷你左轮手枪", "Cow Mini Revolver"},
@@ -311,14 +311,14 @@ public class LanguageManager : MonoBehaviour
                 }
                 else
                 {
-                    if (lanType == 3)
+                    if (lanType == 3 && i < LanguageConfig.arlarr.Length)
                     {
                         re = LanguageConfig.arlarr[i];
                         break;
                     }
                     else
                     {
-                        re = LanguageConfig.languageArray[i, lanType];
+                        re = LanguageConfig.languageArray[i, lanType == 1 ? 1 : 2];
                         break;
                     }
                 }

@@ -66,6 +66,25 @@ public class JobTests : IDisposable
         Assert.Same(LanguageManager._instance.font, title.font);
         Click("RemoveAds");
         Assert.Equal("会员", Part("NoAdTip").GetComponent<Text>().text);
+
+        // A build with Chinese texts (isChinese) on a device whose language (codes 2, 10) has no column: English.
+        Engine.Reset();
+        var manager = new GameObject("LanguageManager").AddComponent<LanguageManager>();
+        manager.isChinese = true;
+        Engine.RunFrames();
+        var changeType = typeof(LanguageManager).GetField("changeType", BindingFlags.NonPublic | BindingFlags.Static);
+        try
+        {
+            foreach (var code in new[] { 2, 10 })
+            {
+                manager.languagType = code;
+                Assert.Equal("Sniper", LanguageManager.getLanguageText("狙击手"));
+            }
+        }
+        finally
+        {
+            changeType.SetValue(null, 2);
+        }
     }
 
     [Fact]
