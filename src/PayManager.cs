@@ -171,7 +171,8 @@ public class PayManager : MonoBehaviour
     {
         foreach (var item in _instance.noad_bind_object)
         {
-            item.Key.SetActive(false);
+            if (item.Key)
+                item.Key.SetActive(false);
         }
     }
 

@@ -91,8 +91,13 @@ namespace UnityEngine
         }
 
         // OnDisable for the scripts that go inactive with the object, Awake (once) and OnEnable for those that come active.
+        // As in the engine, a destroyed object throws.
         public void SetActive(bool value)
         {
+            if (destroyed)
+            {
+                throw new InvalidOperationException("The GameObject " + name + " has been destroyed but is still accessed.");
+            }
             if (value == activeSelf)
             {
                 return;

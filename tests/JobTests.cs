@@ -223,6 +223,9 @@ public class JobTests : IDisposable
     public void J7_ObjectsThatGoWithTheAdsHideWhenAdsAreRemovedAndAtStartOnceTheyAre()
     {
         StartGame();
+        Click("Video");
+        Engine.RunFrames();
+        // The scene has reloaded: the objects bound before are destroyed, the new ones bound.
         Click("NoAds");
         Engine.RunFrames();
         Assert.True(Shown("NoAds"));
