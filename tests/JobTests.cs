@@ -68,6 +68,7 @@ public class JobTests : IDisposable
         Assert.Equal("会员", Part("NoAdTip").GetComponent<Text>().text);
 
         // A build with Chinese texts (isChinese) on a device whose language (codes 2, 10) has no column: English.
+        // changeType, which Awake sets for it, is static: it is set back for the other tests.
         Engine.Reset();
         var manager = new GameObject("LanguageManager").AddComponent<LanguageManager>();
         manager.isChinese = true;
