@@ -202,11 +202,11 @@ public class LanguageManager : MonoBehaviour
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 
         {
-            using (AndroidJavaObject jo1 = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
             {
 
 
-                languagType = jo1.Call<int>("getLanguageType");
+                languagType = activity.Call<int>("getLanguageType");
 
 
             }
@@ -219,7 +219,6 @@ public class LanguageManager : MonoBehaviour
             "chinese/UI 2.0",
             "chinese/UI 2.0/2.0"
         };
-        int loadedCount = 0;
         for (int j = 0; j < pathArr.Length; j++)
         {
             Object[] obj = Resources.LoadAll(pathArr[j], typeof(Sprite));
@@ -227,14 +226,12 @@ public class LanguageManager : MonoBehaviour
             spriteArr = new Sprite[obj.Length];
             for (int i = 0; i < obj.Length; i++)
             {
-                loadedCount++;
-
                 spriteArr[i] = (Sprite)obj[i];
-                string theNAme = spriteArr[i].name;
+                string spriteName = spriteArr[i].name;
 
-                if (!ht.ContainsKey(theNAme))
+                if (!ht.ContainsKey(spriteName))
                 {
-                    ht.Add(theNAme, spriteArr[i]);
+                    ht.Add(spriteName, spriteArr[i]);
                 }
             }
         }
@@ -335,13 +332,13 @@ public class LanguageManager : MonoBehaviour
     public void changeTextPart(GameObject gopart)
     {
 
-        int xx = 1;
+        int shownType = 1;
         if (changeType == 2)
         {
-            xx = 2;
+            shownType = 2;
         }
-        print(getLanguageType() + "+" + xx);
-        if (getLanguageType() == xx)
+        print(getLanguageType() + "+" + shownType);
+        if (getLanguageType() == shownType)
         {
 
             return;
@@ -370,29 +367,29 @@ public class LanguageManager : MonoBehaviour
 
                     if (ss.highlightedSprite != null)
                     {
-                        string theNAme = ss.highlightedSprite.name + "_" + ss.highlightedSprite.textureRect.width + "_" + ss.highlightedSprite.textureRect.height;
-                        if (ht.Contains(theNAme))
+                        string spriteName = ss.highlightedSprite.name + "_" + ss.highlightedSprite.textureRect.width + "_" + ss.highlightedSprite.textureRect.height;
+                        if (ht.Contains(spriteName))
                         {
-                            ss.highlightedSprite = (Sprite)ht[theNAme];
+                            ss.highlightedSprite = (Sprite)ht[spriteName];
                         }
                     }
                     if (ss.pressedSprite != null)
                     {
 
 
-                        string theNAme = ss.pressedSprite.name + "_" + ss.pressedSprite.textureRect.width + "_" + ss.pressedSprite.textureRect.height;
-                        if (ht.Contains(theNAme))
+                        string spriteName = ss.pressedSprite.name + "_" + ss.pressedSprite.textureRect.width + "_" + ss.pressedSprite.textureRect.height;
+                        if (ht.Contains(spriteName))
                         {
-                            ss.pressedSprite = (Sprite)ht[theNAme];
+                            ss.pressedSprite = (Sprite)ht[spriteName];
                         }
 
                     }
                     if (ss.disabledSprite != null)
                     {
-                        string theNAme = ss.disabledSprite.name + "_" + ss.disabledSprite.textureRect.width + "_" + ss.disabledSprite.textureRect.height;
-                        if (ht.Contains(theNAme))
+                        string spriteName = ss.disabledSprite.name + "_" + ss.disabledSprite.textureRect.width + "_" + ss.disabledSprite.textureRect.height;
+                        if (ht.Contains(spriteName))
                         {
-                            ss.disabledSprite = (Sprite)ht[theNAme];
+                            ss.disabledSprite = (Sprite)ht[spriteName];
                         }
                     }
                     ts[i].GetComponent<Button>().spriteState = ss;
