@@ -44,9 +44,9 @@ public class PayManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int xx = PlayerPrefs.GetInt("pay_noad");
-        print("===haspaynoad==" + xx);
-        if (xx == 1)
+        int payNoad = PlayerPrefs.GetInt("pay_noad");
+        print("===haspaynoad==" + payNoad);
+        if (payNoad == 1)
         {
             _instance.hideRemoveAdBt();
         }
@@ -126,14 +126,14 @@ public class PayManager : MonoBehaviour
         print("==orderSuccess=id=" + PlayerPrefs.GetInt("cur_orderid", 0));
     }
 
-    public void register_ordercb(Action<int> rocb)
+    public void register_ordercb(Action<int> orderCallback)
     {
         if (_instance.hasOrder)
         {
-            rocb(hasOrderId);
+            orderCallback(hasOrderId);
             _instance.hasOrder = false;
         }
-        else _instance.register_order_cb = rocb;
+        else _instance.register_order_cb = orderCallback;
     }
 
 
@@ -146,10 +146,10 @@ public class PayManager : MonoBehaviour
 
 
 
-        int idd = int.Parse(id);
-        hasOrderId = idd;
+        int orderId = int.Parse(id);
+        hasOrderId = orderId;
         hasOrder = true;
-        if (idd == 0)
+        if (orderId == 0)
         {
             _instance.hideRemoveAdBt();
             _instance.noadtip.SetActive(false);
@@ -157,7 +157,7 @@ public class PayManager : MonoBehaviour
             _instance.noadSuccess();
         }
         else if (_instance.register_order_cb != null)
-            _instance.register_order_cb(idd);
+            _instance.register_order_cb(orderId);
 
 
         _instance.isPay = false;

@@ -5,12 +5,12 @@ public class noads_pay : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int xx = PlayerPrefs.GetInt("pay_noad");
-        if (xx == 1)
+        int payNoad = PlayerPrefs.GetInt("pay_noad");
+        if (payNoad == 1)
         {
             gameObject.active = false;
         }
-        print("==haspaynoad==" + xx);
+        print("==haspaynoad==" + payNoad);
 
         PayManager._instance.noad_bind_object.Add(this.gameObject, 1);
 
