@@ -15,11 +15,8 @@ public class TranslateObject_enable : MonoBehaviour
     }
     void changetext()
     {
-
-        {
-            print(GetComponent<UnityEngine.UI.Text>().text);
-            LanguageManager._instance.changeTextPart(this.gameObject);
-        }
+        print(GetComponent<UnityEngine.UI.Text>().text);
+        LanguageManager._instance.changeTextPart(this.gameObject);
     }
 
     // Update is called once per frame
