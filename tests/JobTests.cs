@@ -54,7 +54,7 @@ public class JobTests : IDisposable
     static int Count(string all, string part) => all.Split(part).Length - 1;
 
     [Fact]
-    public void J1_J2_TextsTurnChineseWithTheFontOnAChineseDeviceOnly()
+    public void TextsTurnChineseWithTheFontOnAChineseDeviceOnly()
     {
         StartGame();
         Assert.Equal("Sniper", Part("Title").GetComponent<Text>().text);
@@ -89,7 +89,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J2_ImagesAndSpriteSwapButtonsGetTheChineseSpritesOfEveryFolder()
+    public void ImagesAndSpriteSwapButtonsGetTheChineseSpritesOfEveryFolder()
     {
         CultureInfo.CurrentUICulture = new CultureInfo("zh-CN");
         Directory.CreateDirectory("Assets/Resources/chinese/Textures");
@@ -122,7 +122,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J3_TheChinesePanelShowsOnAChineseDeviceWithItsLoadingTheFirstTimeOnly()
+    public void TheChinesePanelShowsOnAChineseDeviceWithItsLoadingTheFirstTimeOnly()
     {
         // hasshow is static: it starts false at each new start of the game, not of a scene.
         typeof(guoneishow).GetField("hasshow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
@@ -140,7 +140,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J4_J13_TheStoreAnswersUnpaidAndOnlyPaySuccessRemovesAds()
+    public void TheStoreAnswersUnpaidAndOnlyPaySuccessRemovesAds()
     {
         StartGame();
         Click("RemoveAds");
@@ -161,7 +161,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J5_OrderZeroRemovesAdsAndOtherOrdersReachTheCallbackRegisteredBeforeOrAfter()
+    public void OrderZeroRemovesAdsAndOtherOrdersReachTheCallbackRegisteredBeforeOrAfter()
     {
         StartGame();
         var orders = new List<int>();
@@ -179,7 +179,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J5_AnOrderCutOffByACrashIsCompletedAtTheNextStart()
+    public void AnOrderCutOffByACrashIsCompletedAtTheNextStart()
     {
         StartGame();
         Click("RemoveAds");
@@ -192,7 +192,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J6_TheRemoveAdsButtonFollowsItsPanelOutsideTheDomesticBuildAndItsTipOpensAndCloses()
+    public void TheRemoveAdsButtonFollowsItsPanelOutsideTheDomesticBuildAndItsTipOpensAndCloses()
     {
         StartGame();
         Assert.True(Shown("RemoveAds"));
@@ -210,7 +210,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J6_APanelEnabledBeforePayManagerIsThereShowsTheButtonAFrameLater()
+    public void APanelEnabledBeforePayManagerIsThereShowsTheButtonAFrameLater()
     {
         new GameObject("Panel").AddComponent<BindPayBtnActive>();
         LevelSelectScene.Managers(false);
@@ -221,7 +221,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J7_ObjectsThatGoWithTheAdsHideWhenAdsAreRemovedAndAtStartOnceTheyAre()
+    public void ObjectsThatGoWithTheAdsHideWhenAdsAreRemovedAndAtStartOnceTheyAre()
     {
         StartGame();
         Click("Video");
@@ -241,7 +241,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J8_J9_MoreGamesAndThePrivacyPolicyOpenInTheDomesticBuildOnly()
+    public void MoreGamesAndThePrivacyPolicyOpenInTheDomesticBuildOnly()
     {
         StartGame();
         Assert.False(Shown("More"));
@@ -254,7 +254,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J10_LevelsPastLevelStateAreLockedAndAnOpenOneLoadsWithAnAd()
+    public void LevelsPastLevelStateAreLockedAndAnOpenOneLoadsWithAnAd()
     {
         PlayerPrefs.SetInt("LevelState", 2);
         StartGame();
@@ -272,7 +272,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J11_AWatchedVideoOpensEveryLevel()
+    public void AWatchedVideoOpensEveryLevel()
     {
         StartGame();
         Click("Video");
@@ -283,7 +283,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void J12_ADirectLevelButtonShowsTheLoadingPanelAndLoadsItsBuildIndex()
+    public void ADirectLevelButtonShowsTheLoadingPanelAndLoadsItsBuildIndex()
     {
         StartGame();
         Part("LevelSelection").GetComponent<level_selection>().level5();
